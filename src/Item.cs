@@ -1,0 +1,5 @@
+[System.Serializable]
+public class Item {
+	public string Id;
+	public string Tag;
+}

@@ -1,0 +1,6 @@
+public enum Page {
+	MAIN,
+	SETTINGS,
+	DRESSUP,
+	SHOP
+}
