@@ -41,7 +41,7 @@ public class OpenController : MonoBehaviour {
 	/// Builds the Resources name from the language picked in Start, so call it only after Start has
 	/// run. For example, "start" with "ja" loads "start_ja".
 	/// </summary>
-	private Sprite GetTitleSprit(string btn)
+	private Sprite GetTitleSprite(string btn)
 	{
 		return Resources.Load<Sprite>(btn + "_" + language);
 	}

@@ -38,7 +38,7 @@ public class PanelController : MonoBehaviour {
 		}
 
 		// Relies on PlayerController.Instance having been set in its Awake.
-		PlayerController.Instance.HeadResert ();
+		PlayerController.Instance.HeadReset ();
 	}
 
 	/// <summary>

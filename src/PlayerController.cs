@@ -122,7 +122,7 @@ public class PlayerController : MonoBehaviour
 	/// <summary>
 	/// Every direct child of gridBody must carry a SpriteRenderer.
 	/// </summary>
-	public void HeadResert(){
+	public void HeadReset(){
 		foreach (Transform child in gridBody) {
 			child.GetComponent<SpriteRenderer>().sprite = null;
 		}
