@@ -59,10 +59,10 @@ public class PlayerController : MonoBehaviour
         if (spr != null)
         {
             // item.Tag must name a child of Player. If it is missing, nothing changes.
-            Transform T = Player.transform.Find(item.Tag);
-            if (T != null)
+            Transform part = Player.transform.Find(item.Tag);
+            if (part != null)
             {
-                T.GetComponent<SpriteRenderer>().sprite = spr;
+                part.GetComponent<SpriteRenderer>().sprite = spr;
             }
         }
 		
