@@ -113,10 +113,10 @@ public class PlayerController : MonoBehaviour
 		// The checks find the objects by type, but Destroy finds them by name, so the objects must
 		// be named "AudioManager" and "I2Languages".
 		if (GameObject.FindObjectOfType<AudioManager> () != null) {
-			Destroy (GameObject.Find ("AudioManager"));
+			Destroy (GameObject.Find ("AudioManager").gameObject);
 		}
 		if (GameObject.FindObjectOfType<I2.Loc.LanguageSource>() != null) {
-			Destroy (GameObject.Find ("I2Languages"));
+			Destroy (GameObject.Find ("I2Languages").gameObject);
 		} 
 	}
 	/// <summary>

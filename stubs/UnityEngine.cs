@@ -30,6 +30,7 @@ public class GameObject : Object {
 	internal static readonly List<GameObject> scene = new List<GameObject> ();
 	readonly List<Component> components = new List<Component> ();
 	public readonly Transform transform;
+	public GameObject gameObject => this;
 	public bool activeSelf { get; private set; } = true;
 
 	public GameObject (string name) {
